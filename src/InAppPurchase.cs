@@ -117,6 +117,7 @@ public class InAppPurchase : MonoBehaviour
 
     void Awake()
     {
+        audioSource = GetComponent<AudioSource>();      // AudioSource on the shop's object
     }
 
     // Use this for initialization
@@ -170,7 +171,7 @@ public class InAppPurchase : MonoBehaviour
 
     public void PlaySound()    // SOund Effect when you click
     {
-
+        audioSource.PlayOneShot(Sound_Touch);       // Play Touch Sound
     }
 
 
@@ -264,14 +265,14 @@ public class InAppPurchase : MonoBehaviour
     }
 
     /// <summary>
-    /// Checks the balance cached in totalScore and only opens the confirm panel. Points are taken
-    /// in Buy_Yes.
+    /// Checks the saved balance and only opens the confirm panel. Points are taken in Buy_Yes.
     /// </summary>
     public void Buy()       // Buy Button
     {
         PlaySound();        // Play Sound
 
         //In-App purchase
+        totalScore = PlayerPrefs.GetInt("Score");       // Saved balance, also spent by BulletIncrease
         if (totalScore >= Cars[CarsIndex].price)        // Check Player Has Enough Score
         {
             BuyCanvas.SetActive(true);      // Set BuyCanvas Panel true
