@@ -366,9 +366,9 @@ public class GamePlay : MonoBehaviour
 		
 		int count = seconds;
 		
-		// Counts down through seconds..0 inclusive. With 5 it shows 5, 4, 3, 2, 1, 0, which takes
-		// about six seconds before "GO!" and Play.
-		while (count > -1) {
+		// Counts down from seconds to 1. With 5 it shows 5, 4, 3, 2, 1, which takes five seconds
+		// before "GO!" and Play.
+		while (count > 0) {
 			countDown_txt.text = count.ToString ();     // Change Text Count Down
 			yield return new WaitForSeconds (1);
 			count--;
