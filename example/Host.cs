@@ -20,6 +20,7 @@ public class Host
     {
         Time.timeScale = 1f;        // A new launch
         AudioListener.volume = 1f;
+        Application.quit = false;
         Open("MainMenu");
         Print();
     }
@@ -47,7 +48,8 @@ public class Host
         {
             Console.WriteLine("error: " + (e.InnerException ?? e).Message);
         }
-        Print();
+        if (!Application.quit)
+            Print();
     }
 
     void Press(string button, int number)

@@ -26,10 +26,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject go)
-                GameObject.all.Remove(go);
-            else if (obj is Component c)
-                c.gameObject.components.Remove(c);
+            GameObject.all.Remove(obj as GameObject);
         }
     }
 
@@ -87,10 +84,9 @@ namespace UnityEngine
 
         public static void print(object message) { Console.WriteLine(message); }
 
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
             Step(new Pending { owner = this, routine = routine });      // Runs up to its first yield at once
-            return new Coroutine();
         }
 
         public void Invoke(string methodName, float time)
@@ -131,8 +127,6 @@ namespace UnityEngine
         public static void StopAll() { pending.Clear(); }     // The scene is closed
     }
 
-    public class Coroutine { }
-
     public class WaitForSeconds
     {
         public readonly float seconds;
@@ -165,10 +159,7 @@ namespace UnityEngine
         public override string ToString() { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ")"; }
     }
 
-    public struct Quaternion
-    {
-        public float x, y, z, w;
-    }
+    public struct Quaternion { }
 
     public static class Time
     {
@@ -209,7 +200,7 @@ namespace UnityEngine
 
     public class Sprite : Object { }
 
-    public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
+    public enum ScreenOrientation { LandscapeLeft }
 
     public static class Screen
     {

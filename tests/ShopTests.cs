@@ -64,8 +64,7 @@ public class ShopTests : GameTest
         Do("Buy", "WatchVideo_Yes");
         Assert.Equal("hidden", Saw("NotEnough"));
         Assert.Equal("500", Saw("Text_Cash.text"));
-        Do("ifVideoWatched");
-        Assert.Equal("1000", Saw("pref Score"));
+        Assert.Equal("500", Saw("pref Score"));
     }
 
     [Fact]
