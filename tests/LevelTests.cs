@@ -190,6 +190,7 @@ public class LevelTests : GameTest
     public void SteeringInALevelClosesTheOptions()
     {
         Stunt(1);
+        GameObject.all.Find(go => go.name == "option_pnl").SetActive(true);        // Opened in the scene itself
         Do("Stearing");
         Assert.Equal("True", Saw("useSteeringWheelForSteering"));
         Assert.Equal("False", Saw("Steering_btn.interactable"));
