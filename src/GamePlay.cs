@@ -303,7 +303,9 @@ public class GamePlay : MonoBehaviour
             PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score") - 20);      // Minus Price from Values   
 
             // The car's speed is zeroed and its engine stopped before it is moved, then the engine
-            // is restarted and the freeze lifted.
+            // is restarted and the freeze put back as it was, so a car frozen for the countdown
+            // stays frozen.
+            RigidbodyConstraints constraints = PlayerCars[carIndex].GetComponent<Rigidbody>().constraints;      // Freeze before the reset
             PlayerCars[carIndex].GetComponent<RCC_CarControllerV3>().speed = 0f;        // Set Speed 0 
 
             // Kill Engine
@@ -315,7 +317,7 @@ public class GamePlay : MonoBehaviour
 
              //Start Engine
             PlayerCars[carIndex].GetComponent<RCC_CarControllerV3>().StartEngine();
-            PlayerCars[carIndex].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;      // UnFreeze Player Car
+            PlayerCars[carIndex].GetComponent<Rigidbody>().constraints = constraints;      // Freeze as before the reset
 
          }
         else
@@ -441,9 +443,9 @@ public class GamePlay : MonoBehaviour
     public void ConvertTimer()      // Convert Timer
     {
         // For example, 75.4 s gives Floor(75.4 / 60) = 1, shown as "01". 75.4 % 60 = 15.4 is
-        // rounded by the "00" format to "15", so the text reads "01:15".
+        // floored to "15" too, so the text reads "01:15" and never shows 60 seconds.
         var minute = Mathf.Floor(_Levels[levelNo - 1].myTimer / 60).ToString("00");     // Muunite convert
-        var sec = (_Levels[levelNo - 1].myTimer % 60).ToString("00");           // Second Convert
+        var sec = Mathf.Floor(_Levels[levelNo - 1].myTimer % 60).ToString("00");           // Second Convert
         timerTxt.text = minute + ":" + sec;     // Set Update TimerText
     }
 
