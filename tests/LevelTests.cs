@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-19: level selection (LevelManger) and a level (MainScene, GamePlay).
+// Level selection (LevelManger) and a level (MainScene, GamePlay).
 public class LevelTests : GameTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-10 of the shop (MainMenu, InAppPurchase).
+// The shop (MainMenu, InAppPurchase).
 public class ShopTests : GameTest
 {
     [Fact]
