@@ -106,7 +106,7 @@ public class GamePlay : MonoBehaviour
     public Button Tilt_btn;             // Tilt Button
     public Button Steering_btn;         // Steering Button
     public Button Menul_btn;            // Buttons Button
-    private bool pause = true;          // Check is game pause or UnPause
+    private bool running = true;        // Check is game running or paused
 
 	
 // lets define the Settings as an instance
@@ -411,10 +411,10 @@ public class GamePlay : MonoBehaviour
 
     public void PauseUnPause()      // Pause and UnPause
     {
-        // pause being true means the game is running. The flag flips to false once paused.
-        if (pause == true)          // Wants to Pause
+        // running flips to false once paused and back to true on resume.
+        if (running == true)        // Wants to Pause
         {
-            pause = false;
+            running = false;
             Pause_pnl.SetActive(true);      // Set Pause_pnl true
             OnPlay_pnl.SetActive(false);        // set OnPlay_pnl false
             PlayerCars[carIndex].GetComponent<RCC_CarControllerV3>().KillEngine();      // Kill Engine
@@ -422,9 +422,9 @@ public class GamePlay : MonoBehaviour
             // freeze. That gives the pause panel a moment to appear while time is still moving.
             Invoke("TimeScale", 1f);        // Set TimeScale
         }
-        else if (pause == false)        // Want to Resume
+        else if (running == false)      // Want to Resume
         {
-            pause = true;
+            running = true;
             // Cancelling here matters. Without it, a pause followed by a resume within one second
             // would still let the pending TimeScale call freeze the game after resuming.
             CancelInvoke("TimeScale");

@@ -472,9 +472,9 @@ public class InAppPurchase : MonoBehaviour
             PlaySound();    // Play Sound
             bullets += bullet;      // Increase one Bullet
             // For example, a balance of 600 becomes 350 after one purchase.
-            int tempP = PlayerPrefs.GetInt("Score") - bulletPrice;      // Get Total Score and 
-            PlayerPrefs.SetInt("Score", tempP);     // Set Total Score - Bullet Prie
-            Text_Cash.text = tempP.ToString();      // Update Total Score
+            int scoreLeft = PlayerPrefs.GetInt("Score") - bulletPrice;      // Get Total Score and 
+            PlayerPrefs.SetInt("Score", scoreLeft);     // Set Total Score - Bullet Prie
+            Text_Cash.text = scoreLeft.ToString();      // Update Total Score
         }
         else if (PlayerPrefs.GetInt("Score") < bulletPrice) //If Score is Less than Score
         {
